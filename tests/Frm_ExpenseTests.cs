@@ -4,6 +4,7 @@ namespace RENVIMEX.Tests
 {
     using System;
     using System.Collections.Generic;
+    using System.Diagnostics;
     using System.IO;
     using System.Linq;
     using System.Reflection;
@@ -78,6 +79,12 @@ namespace RENVIMEX.Tests
             return (T) this.form.Controls.Find(name, true)[0];
         }
 
+        private void Keys(string control, string keys)
+        {
+            this.Get<Control>(control).Focus();
+            Process.Start("xdotool", "key " + keys).WaitForExit();
+        }
+
         private string Text(params string[] controls)
         {
             return string.Join(" ", controls.Select(name => this.Get<Control>(name).Text));
@@ -105,6 +112,88 @@ namespace RENVIMEX.Tests
             Assert.Equal(new[] { "1", "2" }, ids);
             Assert.Equal("No. of Record : 2 Total Amount : " + 1230.5, labels);
             Assert.True(fits);
+        }
+
+        [Fact]
+        public void Save_StoresUpperCasedNameWithNextIdAndReloads()
+        {
+            DateTime date = DateTime.Now;
+            string after = null;
+            List<Action> steps = new List<Action> { () => date = this.Get<DateTimePicker>("dtp_date").Value };
+            foreach (string[] entry in new[] { new[] { "food", "12.5", "it's" }, new[] { "rent", "7.25", "" } })
+            {
+                steps.Add(() =>
+                {
+                    this.Get<ComboBox>("cmb_name").Text = entry[0];
+                    this.Get<TextBox>("txt_amount").Text = entry[1];
+                    this.Get<TextBox>("txt_remark").Text = entry[2];
+                    this.Get<Button>("btn_save").PerformClick();
+                });
+            }
+            steps.Add(() => after = this.Text("cmb_name", "txt_amount", "txt_remark", "lbl_no", "LBL_TOTAL"));
+            this.Run("", steps.ToArray());
+            Assert.Equal(new[] { "Save Data Successfully", "Save Data Successfully" }, this.said);
+            string when = date.Day + "/" + date.Month + "/" + date.Year;
+            Assert.Equal("1 FOOD 12.5 it's " + when + ";2 RENT 7.25  " + when, Sql("select group_concat(F_ID||' '||F_NAME||' '||F_AMOUNT||' '||F_REMARK||' '||F_DAY||'/'||F_MONTH||'/'||F_YEAR, ';') from TBL_EXPENSE"));
+            Assert.Equal("   No. of Record : 2 Total Amount : " + 19.75, after);
+        }
+
+        [Fact]
+        public void Save_RefusesBlankOrInvalidAmount()
+        {
+            this.Run(
+                "",
+                () => this.Get<Button>("btn_save").PerformClick(),
+                () => this.Get<TextBox>("txt_amount").Text = "12abc",
+                () => this.Get<Button>("btn_save").PerformClick());
+            Assert.Equal(new[] { "Blank is Not Allowed", "Invalid Amount" }, this.said);
+            Assert.Equal(0L, Sql("select count(*) from TBL_EXPENSE"));
+        }
+
+        [Fact]
+        public void Edit_UpdatesTheEnteredRecordOnly()
+        {
+            string read = null, after = null;
+            this.Run(
+                Row(1, "RENT", 100, Month) + Row(2, "FOOD", 30, Month),
+                () => this.Get<DataGridView>("DGW_DAILYEXPENSE").CurrentCell = this.Get<DataGridView>("DGW_DAILYEXPENSE").Rows[1].Cells[2],
+                () => this.Get<Button>("btn_edit").PerformClick(),
+                () => read = this.Text("cmb_name", "txt_amount", "txt_remark", "btn_save"),
+                () => this.Get<TextBox>("txt_amount").Text = "45",
+                () => this.Get<Button>("btn_save").PerformClick(),
+                () => after = this.Get<Button>("btn_save").Text);
+            Assert.Equal("FOOD 30 r2 &Update", read);
+            Assert.Equal("&Save", after);
+            Assert.Equal("1 RENT 100.0;2 FOOD 45.0", Sql("select group_concat(F_ID||' '||F_NAME||' '||F_AMOUNT, ';') from TBL_EXPENSE"));
+        }
+
+        [Fact]
+        public void Close_ByCloseButtonTitleButtonOrEsc()
+        {
+            foreach (string way in new[] { "btn_close", "btn_close1", "Escape" })
+            {
+                this.Run("", () => (way.StartsWith("btn") ? () => this.Get<Button>(way).PerformClick() : (Action) (() => this.Keys("txt_amount", way)))(), () => { throw new Exception(way + " left the window open"); });
+            }
+        }
+
+        [Fact]
+        public void Keyboard_AmountFilterEnterAsTabAndRemarkLeave()
+        {
+            List<string> focused = new List<string>();
+            string amount = null;
+            List<Action> steps = new List<Action>();
+            foreach (string control in new[] { "cmb_name", "txt_amount", "dtp_date" })
+            {
+                steps.Add(() => this.Keys(control, control == "txt_amount" ? "a 1 period b 2 minus Return" : "Return"));
+                steps.Add(() => focused.Add(this.form.ActiveControl.Name));
+            }
+            steps.Add(() => amount = this.Text("txt_amount"));
+            steps.Add(() => this.Get<TextBox>("txt_remark").Focus());
+            steps.Add(() => this.Get<ComboBox>("cmb_name").Focus());
+            steps.Add(() => focused.Add(this.form.ActiveControl.Name));
+            this.Run("", steps.ToArray());
+            Assert.Equal("1.2", amount);
+            Assert.Equal(new[] { "txt_amount", "dtp_date", "txt_remark", "btn_save" }, focused);
         }
     }
 }
