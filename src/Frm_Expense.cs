@@ -101,9 +101,10 @@ namespace RENVIMEX
             int index = 0;
             while (index < this.DGW_DAILYEXPENSE.RowCount)
             {
-                // Any non-null checkbox value counts as ticked. A row that was never clicked holds
-                // null and is skipped.
-                if (((DataGridViewCheckBoxCell) this.DGW_DAILYEXPENSE.Rows[index].Cells[0]).Value != null)
+                // Only a box ticked now counts: a clicked cell holds true under Mono and the column's
+                // TrueValue under .NET. A row that was never clicked holds null and is skipped.
+                DataGridViewCheckBoxCell cell = (DataGridViewCheckBoxCell) this.DGW_DAILYEXPENSE.Rows[index].Cells[0];
+                if (true.Equals(cell.Value) || cell.TrueValue.Equals(cell.Value))
                 {
                     // Cell 1 holds F_ID because column 0 is the inserted checkbox column.
                     int id = int.Parse(this.DGW_DAILYEXPENSE.Rows[index].Cells[1].Value.ToString());

@@ -168,11 +168,30 @@ namespace RENVIMEX.Tests
         }
 
         [Fact]
+        public void Remove_DeletesOnlyRowsTickedNow()
+        {
+            List<Action> steps = new List<Action>();
+            foreach (int row in new[] { 0, 1, 1, 2 })
+            {
+                steps.Add(() => this.Get<DataGridView>("DGW_DAILYEXPENSE").CurrentCell = this.Get<DataGridView>("DGW_DAILYEXPENSE").Rows[row].Cells[0]);
+                steps.Add(() => this.Keys("DGW_DAILYEXPENSE", "space"));
+            }
+            string count = null;
+            steps.Add(() => this.Get<Button>("btn_remove").Focus());
+            steps.Add(() => this.Get<Button>("btn_remove").PerformClick());
+            steps.Add(() => count = this.Text("lbl_no"));
+            this.Run(Row(1, "A", 1, Month) + Row(2, "B", 2, Month) + Row(3, "C", 3, Month), steps.ToArray());
+            Assert.Equal(new[] { "2 Record deleted." }, this.said);
+            Assert.Equal("2", Sql("select group_concat(F_ID) from TBL_EXPENSE"));
+            Assert.Equal("No. of Record : 1", count);
+        }
+
+        [Fact]
         public void Close_ByCloseButtonTitleButtonOrEsc()
         {
-            foreach (string way in new[] { "btn_close", "btn_close1", "Escape" })
+            foreach (Action close in new Action[] { () => this.Get<Button>("btn_close").PerformClick(), () => this.Get<Button>("btn_close1").PerformClick(), () => this.Keys("txt_amount", "Escape") })
             {
-                this.Run("", () => (way.StartsWith("btn") ? () => this.Get<Button>(way).PerformClick() : (Action) (() => this.Keys("txt_amount", way)))(), () => { throw new Exception(way + " left the window open"); });
+                this.Run("", close, () => { throw new Exception("the window stayed open"); });
             }
         }
 
