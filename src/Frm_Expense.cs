@@ -57,7 +57,12 @@ namespace RENVIMEX
         private void btn_edit_Click(object sender, EventArgs e)
         {
             // r is the row last entered in the grid. The edit loads the record by its F_ID rather
-            // than using the grid cells, and keeps that id in r_id for the update.
+            // than using the grid cells, and keeps that id in r_id for the update. With no such row
+            // listed (an empty month) there is nothing to edit.
+            if (this.r >= this.DGW_DAILYEXPENSE.RowCount)
+            {
+                return;
+            }
             this.r_id = int.Parse(this.DGW_DAILYEXPENSE.Rows[this.r].Cells[1].Value.ToString());
             string q = "select F_NAME,F_AMOUNT,F_REMARK from TBL_EXPENSE where F_ID=" + this.r_id;
             OleDbDataReader reader = this._cls_connectivity.selection(q);
@@ -65,6 +70,7 @@ namespace RENVIMEX
             this.cmb_name.Text = reader[0].ToString();
             this.txt_amount.Text = reader[1].ToString();
             this.txt_remark.Text = reader[2].ToString();
+            reader.Close();
             // The button caption also serves as the mode flag: savedata runs an update while the
             // caption is "&Update". Changing this text changes what Save does.
             this.btn_save.Text = "&Update";
@@ -138,6 +144,7 @@ namespace RENVIMEX
             {
                 CMB.Items.Add(reader[0].ToString());
             }
+            reader.Close();
         }
 
         private void Frm_Expense_KeyUp(object sender, KeyEventArgs e)
@@ -164,16 +171,19 @@ namespace RENVIMEX
 
         private void Frm_Expense_Paint(object sender, PaintEventArgs e)
         {
-            // The window's region is reset on every paint, using the shape returned by FRM_Paint.
-            this.Region = new Region(this._cls_connectivity.FRM_Paint(sender, e, this));
+            // The window's region is reset on every paint, using the shape returned by FRM_Paint;
+            // the region it replaces is released.
+            using (Region old = this.Region)
+            {
+                this.Region = new Region(this._cls_connectivity.FRM_Paint(sender, e, this));
+            }
         }
 
         private void funshow()
         {
             long num = long.Parse(this.dtp_date.Value.Month.ToString());
-            // Only the month number (1 to 12) is matched, so entries from the same month of every
-            // year are listed together.
-            string q = "Select F_ID,F_NAME,F_AMOUNT,F_REMARK,F_DATE from TBL_EXPENSE  WHERE F_MONTH=" + num;
+            // The month and the year are matched, so only the chosen month of the chosen year is listed.
+            string q = "Select F_ID,F_NAME,F_AMOUNT,F_REMARK,F_DATE from TBL_EXPENSE  WHERE F_MONTH=" + num + " AND F_YEAR=" + this.dtp_date.Value.Year;
             DataSet dataSet = new DataSet();
             this._cls_connectivity.selection1(q).Fill(dataSet);
             this.DGW_DAILYEXPENSE.DataSource = dataSet.Tables[0];
@@ -572,7 +582,7 @@ namespace RENVIMEX
         private void savedata()
         {
             // Day, month and year are stored in separate columns. funshow filters on F_MONTH
-            // alone.
+            // and F_YEAR.
             long num = long.Parse(this.dtp_date.Value.Day.ToString());
             long num2 = long.Parse(this.dtp_date.Value.Month.ToString());
             long num3 = long.Parse(this.dtp_date.Value.Year.ToString());

@@ -8,7 +8,7 @@ namespace name_connectivity
 
     public class cls_connectivity
     {
-        // One connection serves every call: the form leaves readers open and writes afterwards.
+        // One connection serves every call.
         private OleDbConnection con;
 
         public cls_connectivity()

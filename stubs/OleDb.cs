@@ -68,6 +68,11 @@ namespace System.Data.OleDb
         {
             return this.reader.Read();
         }
+
+        public void Close()
+        {
+            this.reader.Close();
+        }
     }
 
     public class OleDbDataAdapter

@@ -19,6 +19,7 @@ namespace RENVIMEX.Tests
     {
         private static readonly string Db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Expense.db");
         private static readonly int Month = DateTime.Now.Month;
+        private static readonly int Year = DateTime.Now.Year;
         private readonly List<string> said = new List<string>();
         private Form form;
 
@@ -33,7 +34,7 @@ namespace RENVIMEX.Tests
 
         private static string Row(int id, string name, double amount, int month)
         {
-            return string.Format("insert into TBL_EXPENSE values({0},'{1}',{2},'r{0}','d',1,{3},2026);", id, name, amount, month);
+            return string.Format("insert into TBL_EXPENSE values({0},'{1}',{2},'r{0}','d',1,{3},{4});", id, name, amount, month, Year);
         }
 
         private void Run(string rows, params Action[] steps)
@@ -97,7 +98,7 @@ namespace RENVIMEX.Tests
             string labels = null;
             bool fits = false;
             this.Run(
-                "insert into TBL_MASTER values('RENT');insert into TBL_MASTER values('FOOD');" + Row(1, "RENT", 1200.5, Month) + Row(2, "FOOD", 30, Month) + Row(3, "FOOD", 99, Month % 12 + 1),
+                "insert into TBL_MASTER values('RENT');insert into TBL_MASTER values('FOOD');" + Row(1, "RENT", 1200.5, Month) + Row(2, "FOOD", 30, Month) + Row(3, "FOOD", 99, Month % 12 + 1) + Row(4, "FOOD", 7, Month).Replace(Year + ")", Year - 1 + ")"),
                 () =>
                 {
                     DataGridView grid = this.Get<DataGridView>("DGW_DAILYEXPENSE");
@@ -165,6 +166,8 @@ namespace RENVIMEX.Tests
             Assert.Equal("FOOD 30 r2 &Update", read);
             Assert.Equal("&Save", after);
             Assert.Equal("1 RENT 100.0;2 FOOD 45.0", Sql("select group_concat(F_ID||' '||F_NAME||' '||F_AMOUNT, ';') from TBL_EXPENSE"));
+            // With no rows listed there is nothing to edit, and Edit must not fail.
+            this.Run("", () => this.Get<Button>("btn_edit").PerformClick());
         }
 
         [Fact]
