@@ -583,9 +583,9 @@ namespace RENVIMEX
         {
             // Day, month and year are stored in separate columns. funshow filters on F_MONTH
             // and F_YEAR.
-            long num = long.Parse(this.dtp_date.Value.Day.ToString());
-            long num2 = long.Parse(this.dtp_date.Value.Month.ToString());
-            long num3 = long.Parse(this.dtp_date.Value.Year.ToString());
+            long day = this.dtp_date.Value.Day;
+            long month = this.dtp_date.Value.Month;
+            long year = this.dtp_date.Value.Year;
             if (this.txt_amount.Text != "")
             {
                 double amount;
@@ -599,15 +599,15 @@ namespace RENVIMEX
                 }
                 if (this.btn_save.Text == "&Update")
                 {
-                    string build = "update TBL_EXPENSE set F_NAME='" + SqlText(this.cmb_name.Text.ToUpper()) + "',F_AMOUNT=" + this.txt_amount.Text + ", F_REMARK='" + SqlText(this.txt_remark.Text) + "',F_DATE='" + SqlText(this.dtp_date.Text) + "', F_DAY=" + num + ", F_MONTH=" + num2 + ", F_YEAR=" + num3 + " where F_ID=" + this.r_id;
+                    string build = "update TBL_EXPENSE set F_NAME='" + SqlText(this.cmb_name.Text.ToUpper()) + "',F_AMOUNT=" + this.txt_amount.Text + ", F_REMARK='" + SqlText(this.txt_remark.Text) + "',F_DATE='" + SqlText(this.dtp_date.Text) + "', F_DAY=" + day + ", F_MONTH=" + month + ", F_YEAR=" + year + " where F_ID=" + this.r_id;
                     this._cls_connectivity.insertion(build);
                     // The button goes back to insert mode after one update.
                     this.btn_save.Text = "&Save";
                 }
                 else
                 {
-                    string str2 = "insert into TBL_EXPENSE(F_ID,F_NAME,F_AMOUNT,F_REMARK,F_DATE,F_DAY,F_MONTH,F_YEAR) VALUES(" + this.max().ToString() + ",'" + SqlText(this.cmb_name.Text.ToUpper()) + "'," + this.txt_amount.Text + ",'" + SqlText(this.txt_remark.Text) + "','" + SqlText(this.dtp_date.Text) + "'," + num + "," + num2 + "," + num3 + ")";
-                    this._cls_connectivity.insertion(str2);
+                    string build = "insert into TBL_EXPENSE(F_ID,F_NAME,F_AMOUNT,F_REMARK,F_DATE,F_DAY,F_MONTH,F_YEAR) VALUES(" + this.max().ToString() + ",'" + SqlText(this.cmb_name.Text.ToUpper()) + "'," + this.txt_amount.Text + ",'" + SqlText(this.txt_remark.Text) + "','" + SqlText(this.dtp_date.Text) + "'," + day + "," + month + "," + year + ")";
+                    this._cls_connectivity.insertion(build);
                 }
                 MessageBox.Show("Save Data Successfully", "Save", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 this.CLEARALL();
