@@ -181,9 +181,8 @@ namespace RENVIMEX
 
         private void funshow()
         {
-            long num = long.Parse(this.dtp_date.Value.Month.ToString());
             // The month and the year are matched, so only the chosen month of the chosen year is listed.
-            string q = "Select F_ID,F_NAME,F_AMOUNT,F_REMARK,F_DATE from TBL_EXPENSE  WHERE F_MONTH=" + num + " AND F_YEAR=" + this.dtp_date.Value.Year;
+            string q = "Select F_ID,F_NAME,F_AMOUNT,F_REMARK,F_DATE from TBL_EXPENSE  WHERE F_MONTH=" + this.dtp_date.Value.Month + " AND F_YEAR=" + this.dtp_date.Value.Year;
             DataSet dataSet = new DataSet();
             this._cls_connectivity.selection1(q).Fill(dataSet);
             this.DGW_DAILYEXPENSE.DataSource = dataSet.Tables[0];
