@@ -621,20 +621,17 @@ namespace RENVIMEX
 
         private void totshow()
         {
-            int num2;
-            int num = 0;
-            double num3 = 0.0;
-            num2 = this.DGW_DAILYEXPENSE.Rows.Count;
+            int count = 0;
+            double total = 0.0;
             try
             {
                 // The count goes up before each parse. A FormatException stops the loop, so the
                 // count includes the failing row and the total covers only the rows before it.
-                for (int i = 0; i < num2; i++)
+                for (int i = 0; i < this.DGW_DAILYEXPENSE.Rows.Count; i++)
                 {
-                    num++;
+                    count++;
                     // Cell 3 is F_AMOUNT after the checkbox column shift.
-                    string str = this.DGW_DAILYEXPENSE.Rows[i].Cells[3].Value.ToString();
-                    num3 += double.Parse(str);
+                    total += double.Parse(this.DGW_DAILYEXPENSE.Rows[i].Cells[3].Value.ToString());
                 }
             }
             catch (FormatException)
@@ -643,8 +640,8 @@ namespace RENVIMEX
             catch (OleDbException)
             {
             }
-            this.LBL_TOTAL.Text = "Total Amount : " + num3.ToString();
-            this.lbl_no.Text = "No. of Record : " + num;
+            this.LBL_TOTAL.Text = "Total Amount : " + total.ToString();
+            this.lbl_no.Text = "No. of Record : " + count;
         }
 
         private void txt_amount_KeyPress(object sender, KeyPressEventArgs e)
