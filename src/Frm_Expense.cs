@@ -103,7 +103,7 @@ namespace RENVIMEX
 
         private void del_section(string delq)
         {
-            int num = 0;
+            int count = 0;
             int index = 0;
             while (index < this.DGW_DAILYEXPENSE.RowCount)
             {
@@ -114,15 +114,14 @@ namespace RENVIMEX
                 {
                     // Cell 1 holds F_ID because column 0 is the inserted checkbox column.
                     int id = int.Parse(this.DGW_DAILYEXPENSE.Rows[index].Cells[1].Value.ToString());
-                    string build = delq + id;
-                    this._cls_connectivity.insertion(build);
-                    num++;
+                    this._cls_connectivity.insertion(delq + id);
+                    count++;
                 }
                 index++;
             }
             // The grid is reloaded once, after all the deletes, so the row indexes stay fixed
             // while the loop runs.
-            MessageBox.Show(num.ToString() + " Record deleted.", "Successfull...", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(count + " Record deleted.", "Successfull...", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             this.funshow();
             this.txt_amount.Focus();
         }
