@@ -548,9 +548,9 @@ namespace RENVIMEX
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            // A WParam of 13 is the Enter key. In text, combo and date controls it moves focus to
-            // the next control the way Tab does.
-            if (msg.WParam.ToInt32() == 13)
+            // In text, combo and date controls the Enter key moves focus to the next control the
+            // way Tab does.
+            if (msg.WParam.ToInt32() == (int) Keys.Enter)
             {
                 if (this.ActiveControl is TextBox)
                 {
