@@ -658,20 +658,17 @@ namespace RENVIMEX
 
         private void viewadjust(DataGridView DGW)
         {
-            checked
-            {
-                // These indexes assume the checkbox column sits at 0 and the query's five columns
-                // follow it.
-                DGW.Columns[0].Width = 40;
-                DGW.Columns[1].Width = 40;
-                DGW.Columns[5].Width = 90;
-                DGW.Columns[3].Width = 110;
-                DGW.Columns[1].HeaderText = "ID";
-                DGW.Columns[2].HeaderText = "NAME";
-                DGW.Columns[3].HeaderText = "AMOUNT";
-                DGW.Columns[4].HeaderText = "REMARK";
-                DGW.Columns[5].HeaderText = "DATE";
-            }
+            // These indexes assume the checkbox column sits at 0 and the query's five columns
+            // follow it.
+            DGW.Columns[0].Width = 40;
+            DGW.Columns[1].Width = 40;
+            DGW.Columns[5].Width = 90;
+            DGW.Columns[3].Width = 110;
+            DGW.Columns[1].HeaderText = "ID";
+            DGW.Columns[2].HeaderText = "NAME";
+            DGW.Columns[3].HeaderText = "AMOUNT";
+            DGW.Columns[4].HeaderText = "REMARK";
+            DGW.Columns[5].HeaderText = "DATE";
         }
     }
 }
